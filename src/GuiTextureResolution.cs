@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class GuiTextureResolution : MonoBehaviour 
+{
+	GUITexture mgui_btn;
+	private float GUIPageWidth = 1280;
+	private float GUIPageHeight = 800;
+
+	void Start()
+	{
+		mgui_btn = gameObject.GetComponent<GUITexture>();
+		GuiTextureSizer(mgui_btn);
+	}
+	void GuiTextureSizer(GUITexture GUITextureName)
+	{
+		// Scales from a 1280x800 design, e.g. a 128 px wide texture takes a tenth of the screen
+		// width.
+		GUITextureName.pixelInset = new Rect(0, 0,
+		                                     Screen.width * (GUITextureName.texture.width / GUIPageWidth),
+		                                     Screen.height * (GUITextureName.texture.height / GUIPageHeight));
+	}
+}
