@@ -179,6 +179,10 @@ public class ClickEventManager : MonoBehaviour
             case "Btn_Close":
                 GameLevelManager.s_gameLevelManager.Resume();
                 break;
+            case "Btn_Play":
+                StaticVariables.sv_LoadScene = "SelectionScene";
+                Application.LoadLevel("LoadScene");
+                break;
             case "Btn_NextLevel":
                 Time.timeScale = 1;
                 StaticVariables.sv_playerDead = false;

@@ -332,11 +332,11 @@ public class GameLevelManager : MonoBehaviour
 				}
 				
 				
-				// Stars by time left. With a 120 s limit: up to 20 s and up to 30 s both show one
-				// star, up to 40 s two stars, above 40 s three.
+				// Stars by time left. With a 120 s limit: up to 20 s no star, up to 30 s one star,
+				// up to 40 s two stars, above 40 s three.
 				if(mi_timer <= mf_timeLimit/6)
 				{
-					s_oneStarUI.MoveInGUI();
+					s_noStarUI.MoveInGUI();
 					print("No Star");
 				}					
 				else if ( mi_timer > mf_timeLimit/6 && mi_timer <= mf_timeLimit/4)

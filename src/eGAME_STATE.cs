@@ -1,0 +1,5 @@
+public enum eGAME_STATE
+{
+	Play,
+	GameOver
+}
