@@ -148,6 +148,31 @@ public class SelectionTests : GameTest
 		}
 	}
 
+	[Fact]
+	public void HeldMouseSwipesTheLevelListUnlessThePopupIsUp()
+	{
+		StaticVariables.sv_popCountLvl = 2;
+		StartSelection("Challenges");
+		Run("click SelectCity", "wait 1.5");
+		Transform scroll = GameObject.Find("ScrollCamera").transform;
+		Drag();
+		Assert.Equal(0f, scroll.position.x);
+		Run("click Btn_NoLevels");
+		Drag();
+		Assert.Equal(2f, scroll.position.x, 3);
+	}
+
+	/// <summary>The mouse held and moved 200 px to the left, then let go.</summary>
+	static void Drag()
+	{
+		Host.SetMouse(800, 400, true);
+		Host.Step(Program.FrameTime);
+		Host.SetMouse(600, 400, true);
+		Host.Step(Program.FrameTime);
+		Host.SetMouse(600, 400, false);
+		Host.Step(Program.FrameTime);
+	}
+
 	[Theory]
 	[InlineData("Btn_BuyDogs", "com.ralvitro.petsimulator.unlockalldogs", "DogUnlockPopup")]
 	[InlineData("Btn_BuyLevels", "com.ralvitro.petsimulator.unlockalllevels", "LevelUnlockPopup")]

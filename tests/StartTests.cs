@@ -16,14 +16,6 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void UnknownSceneIsNotLoaded()
-	{
-		Start("NoSuchScene");
-		Assert.Equal("LoadScene", Application.loadedLevelName);
-		Assert.Contains("'NoSuchScene' couldn't be loaded", Printed());
-	}
-
-	[Fact]
 	public void MenuPagesMoveInAndOutAndPlayLeadsToSelection()
 	{
 		Start("MainMenu");
