@@ -48,50 +48,40 @@ public class AchievementHandler : MonoBehaviour
 	// Dog level 12 opens every dog, as LevelSelection.CheckLockState has it.
 	public void UnlockedDogs()
 	{
-		if (PlayerPrefs.GetInt(GameDataSave.pref_sCurrentDogLevel) >= 12)
-		{
-			AdsManager.mee.UnlockAchivement(GSConfig.ACH_5);
-		}
+		UnlockFrom(GameDataSave.pref_sCurrentDogLevel, 12, GSConfig.ACH_5);
 	}
 
 	public void Level5Check()
 	{
-		if (PlayerPrefs.GetInt(GameDataSave.pref_sCurrentDogLevel) >= 5)
-		{
-			AdsManager.mee.UnlockAchivement(GSConfig.ACH_6);
-		}
+		UnlockFrom(GameDataSave.pref_sCurrentDogLevel, 5, GSConfig.ACH_6);
 	}
 
 	public void Level10Check()
 	{
-		if (PlayerPrefs.GetInt(GameDataSave.pref_sCurrentDogLevel) >= 10)
-		{
-			AdsManager.mee.UnlockAchivement(GSConfig.ACH_7);
-		}
+		UnlockFrom(GameDataSave.pref_sCurrentDogLevel, 10, GSConfig.ACH_7);
 	}
 
 	public void Level15Check()
 	{
-		if (PlayerPrefs.GetInt(GameDataSave.pref_sCurrentDogLevel) >= 15)
-		{
-			AdsManager.mee.UnlockAchivement(GSConfig.ACH_8);
-		}
+		UnlockFrom(GameDataSave.pref_sCurrentDogLevel, 15, GSConfig.ACH_8);
 	}
 
-	// Winning level 10 of a theme opens "level 11", so its unlock count passes 10.
+	// Winning level 10 of a theme opens "level 11".
 	public void CompletedCity()
 	{
-		if (PlayerPrefs.GetInt(GameDataSave.pref_sCityUnlocked) > 10)
-		{
-			AdsManager.mee.UnlockAchivement(GSConfig.ACH_9);
-		}
+		UnlockFrom(GameDataSave.pref_sCityUnlocked, 11, GSConfig.ACH_9);
 	}
 
 	public void CompletedVillage()
 	{
-		if (PlayerPrefs.GetInt(GameDataSave.pref_sVillageUnlocked) > 10)
+		UnlockFrom(GameDataSave.pref_sVillageUnlocked, 11, GSConfig.ACH_10);
+	}
+
+	void UnlockFrom(string s_pref, int i_value, string s_achievement)
+	{
+		if (PlayerPrefs.GetInt(s_pref) >= i_value)
 		{
-			AdsManager.mee.UnlockAchivement(GSConfig.ACH_10);
+			AdsManager.mee.UnlockAchivement(s_achievement);
 		}
 	}
 }

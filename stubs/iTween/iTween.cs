@@ -127,21 +127,30 @@ public class iTween : MonoBehaviour
 
 	void Begin()
 	{
-		Vector3 from = transform.position;
-		if (m_args.ContainsKey("path"))
+		if (ms_method == "move")
 		{
-			List<Vector3> path = new List<Vector3>((Vector3[])m_args["path"]);
-			path.Insert(0, from);
+			Vector3 from = transform.position;
+			List<Vector3> path = new List<Vector3> { from };
+			if (m_args.ContainsKey("path"))
+			{
+				path.AddRange((Vector3[])m_args["path"]);
+			}
+			else
+			{
+				path.Add(new Vector3(Number("x", m_args, from.x), Number("y", m_args, from.y), Number("z", m_args, from.z)));
+			}
 			m_path = path.ToArray();
+		}
+		else if (ms_method == "rotate")
+		{
+			m_fromRotation = transform.rotation;
+			m_toRotation = Quaternion.Euler(Number("x", m_args, 0), Number("y", m_args, 0), Number("z", m_args, 0));
 		}
 		else
 		{
-			m_path = new Vector3[] { from, new Vector3(Number("x", m_args, from.x), Number("y", m_args, from.y), Number("z", m_args, from.z)) };
+			mf_fromAlpha = Colour().a;
+			mf_toAlpha = Number("alpha", m_args, Number("a", m_args, mf_fromAlpha));
 		}
-		m_fromRotation = transform.rotation;
-		m_toRotation = Quaternion.Euler(Number("x", m_args, 0), Number("y", m_args, 0), Number("z", m_args, 0));
-		mf_fromAlpha = Colour().a;
-		mf_toAlpha = Number("alpha", m_args, Number("a", m_args, mf_fromAlpha));
 	}
 
 	void Apply(float t)
