@@ -80,11 +80,6 @@ namespace UnityEngine
 		{
 			return new Vector3(a.x / d, a.y / d, a.z / d);
 		}
-
-		public override string ToString()
-		{
-			return string.Format("({0:0.00}, {1:0.00}, {2:0.00})", x, y, z);
-		}
 	}
 
 	/// <summary>A rotation; Euler angles in degrees, applied in Unity's order z, x, then y.</summary>
