@@ -29,7 +29,7 @@ public static class Program
 		Frames(2);
 	}
 
-	/// <summary>One command: click NAME, tap X Y, axis V, wait SECONDS, show or prefs.</summary>
+	/// <summary>One command: click NAME, tap X Y, back, axis V, wait SECONDS, show or prefs.</summary>
 	public static void Run(string line)
 	{
 		string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -57,6 +57,10 @@ public static class Program
 			Host.SetMouse(Number(words[1]), Number(words[2]), false);
 			Frames(1);
 			break;
+		case "back 1":
+			Host.PressKey(KeyCode.Escape);
+			Frames(1);
+			break;
 		case "axis 2":
 			Host.SetAxis("Horizontal", Number(words[1]));
 			break;
@@ -66,6 +70,12 @@ public static class Program
 		case "show 1":
 			Console.WriteLine("scene " + Application.loadedLevelName + ", time scale " + Time.timeScale);
 			Console.WriteLine("active: " + string.Join(", ", Host.ActiveObjectNames()));
+			GameObject player = GameObject.FindGameObjectWithTag("Player");
+			if (player)
+			{
+				Vector3 at = player.transform.position;
+				Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "player at {0:0.00} {1:0.00} {2:0.00}", at.x, at.y, at.z));
+			}
 			break;
 		case "prefs 1":
 			foreach (var pref in Host.Prefs())
@@ -74,7 +84,7 @@ public static class Program
 			}
 			break;
 		default:
-			Console.WriteLine("unknown command: " + line + " (click NAME, tap X Y, axis V, wait SECONDS, show, prefs)");
+			Console.WriteLine("unknown command: " + line + " (click NAME, tap X Y, back, axis V, wait SECONDS, show, prefs)");
 			break;
 		}
 	}
@@ -89,9 +99,9 @@ public static class Program
 	{
 		for (int i = 0; i < count && !Host.quitRequested; i++)
 		{
-			string scene = Application.loadedLevelName;
+			int loaded = Host.scenesLoaded;
 			Host.Step(FrameTime);
-			if (Application.loadedLevelName != scene)
+			if (Host.scenesLoaded != loaded)
 			{
 				Console.WriteLine("== scene " + Application.loadedLevelName);
 			}

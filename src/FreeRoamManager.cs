@@ -28,6 +28,17 @@ public class FreeRoamManager : MonoBehaviour
 		AdsManager.mee.IngameAd(1);
 	}
 
+	void Update()
+	{
+		// The back key opens the quit popup, as QuitLevelPopUp does in a level.
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			mgo_playArea.SetActive(false);
+			mg_quitLevel.SetActive(true);
+			Time.timeScale = 0;
+		}
+	}
+
 	public void Pause()
 	{
 		mgo_playArea.SetActive(false);
@@ -58,6 +69,7 @@ public class FreeRoamManager : MonoBehaviour
 
 	public void QuitLevelNo()
 	{
+		mgo_playArea.SetActive(true);
 		mg_quitLevel.SetActive(false);
 		Time.timeScale = 1;
 	}

@@ -219,6 +219,19 @@ public class GameLevelManager : MonoBehaviour
 	
 	void Update () 
 	{
+		// The back key: a challenge asks to quit the level; the tutorial asks to exit the game.
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			if (StaticVariables.sv_selectedGameMode == "Challenges")
+			{
+				QuitLevelPopUp();
+			}
+			else
+			{
+				mg_exitGame.SetActive(true);
+				Time.timeScale = 0;
+			}
+		}
 		
 		if (!StaticVariables.sv_levelComplete) 
 		{

@@ -31,6 +31,16 @@ public class IntroCamera : MonoBehaviour
 		AdsManager.mee.MenuAd(1);
 	}
 
+	void Update()
+	{
+		// The back key asks before leaving the game.
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			mg_exitGame.SetActive(true);
+			Time.timeScale = 0;
+		}
+	}
+
 	public void Settings()
 	{
 		ms_menuUI.MoveOutGUI();

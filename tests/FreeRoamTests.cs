@@ -105,12 +105,17 @@ public class FreeRoamTests : GameTest
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(Active("PausePage"));
 		Assert.True(Active("PlayerControls"));
-		Run("click Btn_PauseFreeRoam", "wait 2", "click Btn_QuitNo");
+		Run("back");
+		Assert.True(Active("QuitLevelPopup"));
+		Assert.False(Active("PlayerControls"));
+		Assert.Equal(0f, Time.timeScale);
+		Run("click Btn_QuitNo");
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(Active("QuitLevelPopup"));
+		Assert.True(Active("PlayerControls"));
 		Run("click Btn_RetryFreeMode", "wait 0.1");
 		Assert.Equal("FreeRoam", Application.loadedLevelName);
-		Run("click Btn_QuitYes", "wait 0.1");
+		Run("click Btn_close1", "click Btn_close2", "back", "click Btn_QuitYes", "wait 0.1");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}
 
@@ -152,6 +157,8 @@ public class FreeRoamTests : GameTest
 	{
 		StartFreeRoam();
 		Transform player = GameObject.FindGameObjectWithTag("Player").transform;
+		Run("show");
+		Assert.Contains("player at 0.00 0.00 0.00", Printed());
 		Run("axis 1", "wait 1", "axis 0", "wait 0.1");
 		Assert.InRange(player.position.x, 0.9f, 1.1f);
 		Run("click Btn_Jump", "wait 0.2");

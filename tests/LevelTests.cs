@@ -164,17 +164,31 @@ public class LevelTests : GameTest
 		Assert.True(Active("PlayArea"));
 	}
 
-	[Fact]
-	public void QuitNoPlaysOnAndQuitYesFailsTheLevel()
+	[Theory]
+	[InlineData("City_Level1", "QuitLevelPopup", "Btn_QuitNo", "Btn_QuitYes")]
+	[InlineData("IntroScene", "ExitDialog", "Btn_No", "Btn_Exit")]
+	public void BackAsksToQuitAChallengeOrToExitFromTheTutorial(string scene, string dialog, string no, string yes)
 	{
-		StartLevel("City_Level1");
-		Level.QuitLevelPopUp();
-		Run("click Btn_QuitNo");
-		Assert.False(Active("QuitLevelPopup"));
+		if (scene == "IntroScene")
+		{
+			Start();
+			Run("click Btn_CloseHelp", "click Btn_CloseTask");
+		}
+		else
+		{
+			StartLevel(scene);
+		}
+		Run("back");
+		Assert.True(Active(dialog));
+		Assert.Equal(scene == "IntroScene", Active("PlayArea"));
+		Assert.Equal(0f, Time.timeScale);
+		Run("click " + no);
+		Assert.False(Active(dialog));
 		Assert.True(Active("PlayArea"));
 		Assert.Equal(1f, Time.timeScale);
-		Run("click Btn_QuitYes");
-		Assert.True(Active("LevelFailPage"));
+		Run("back", "click " + yes);
+		Assert.Equal(scene == "IntroScene", Host.quitRequested);
+		Assert.Equal(scene != "IntroScene", Active("LevelFailPage"));
 	}
 
 	[Theory]
@@ -184,11 +198,14 @@ public class LevelTests : GameTest
 	public void NextRetryAndHomeLoadTheirSceneWithTimeRunning(string button, string first, string scene)
 	{
 		StartLevel("City_Level1");
-		Run("click Btn_Pause", "wait 2", "click " + button);
+		Run("click Btn_Pause", "wait 2");
+		Printed();
+		Run("click " + button);
 		Assert.Equal(first, Application.loadedLevelName);
 		Assert.Equal(1f, Time.timeScale);
 		Run("wait 0.1");
 		Assert.Equal(scene, Application.loadedLevelName);
+		Assert.Single(Printed().Split('\n'), line => line == "== scene " + scene);
 	}
 
 	[Theory]

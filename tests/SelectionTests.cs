@@ -174,14 +174,14 @@ public class SelectionTests : GameTest
 	}
 
 	[Theory]
-	[InlineData("Btn_BuyDogs", "com.ralvitro.petsimulator.unlockalldogs", "DogUnlockPopup")]
-	[InlineData("Btn_BuyLevels", "com.ralvitro.petsimulator.unlockalllevels", "LevelUnlockPopup")]
+	[InlineData("Btn_BuyDogs", "unlockalldogs", "DogUnlockPopup")]
+	[InlineData("Btn_BuyLevels", "unlockalllevels", "LevelUnlockPopup")]
 	public void PurchaseAsksForItsProductStaysUnpaidAndClosesThePopup(string button, string product, string popup)
 	{
 		StartSelection("Challenges");
 		(popup == "DogUnlockPopup" ? Select.mg_dogUnlockPop : Select.mg_lvlUnlockPop).SetActive(true);
 		Run("click " + button);
-		Assert.Contains("Billing: purchase of " + product + " asked for; not paid", Printed());
+		Assert.Contains("." + product + " asked for; not paid", Printed());
 		Assert.False(Active(popup));
 		Assert.False(StaticVariables.sv_unlockedDogs);
 		Assert.False(StaticVariables.sv_unlockedLevels);

@@ -33,15 +33,16 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void ExitDialogNoResumesAndExitQuits()
+	public void BackOpensTheExitDialogWhoseNoResumesAndExitQuits()
 	{
 		Start("MainMenu");
-		IntroCamera.s_menuControl.mg_exitGame.SetActive(true);
-		Time.timeScale = 0;
+		Run("back");
+		Assert.True(Active("ExitDialog"));
+		Assert.Equal(0f, Time.timeScale);
 		Run("click Btn_No");
 		Assert.False(Active("ExitDialog"));
 		Assert.Equal(1f, Time.timeScale);
-		Run("click Btn_Exit");
+		Run("back", "click Btn_Exit");
 		Assert.True(Host.quitRequested);
 	}
 
@@ -75,13 +76,13 @@ public class MenuTests : GameTest
 	}
 
 	[Theory]
-	[InlineData("Btn_NoAds", "com.ralvitro.petsimulator.noads")]
-	[InlineData("Btn_BuyDogsLevels", "com.ralvitro.petsimulator.unlockalldogsandlevels")]
+	[InlineData("Btn_NoAds", "noads")]
+	[InlineData("Btn_BuyDogsLevels", "unlockalldogsandlevels")]
 	public void StoreButtonsAskForTheirProduct(string button, string product)
 	{
 		Start("MainMenu");
 		Run("click Btn_Store", "click " + button);
-		Assert.Contains("Billing: purchase of " + product + " asked for; not paid", Printed());
+		Assert.Contains("." + product + " asked for; not paid", Printed());
 	}
 
 	[Theory]

@@ -20,6 +20,9 @@ namespace UnityEngine
 		/// <summary>Set by Application.Quit.</summary>
 		public static bool quitRequested { get; internal set; }
 
+		/// <summary>How many scenes have loaded, a reload of the same scene included.</summary>
+		public static int scenesLoaded { get; private set; }
+
 		/// <summary>Exceptions thrown by scripts: logged and kept, and the game goes on as in Unity.</summary>
 		public static readonly List<Exception> errors = new List<Exception>();
 
@@ -87,6 +90,7 @@ namespace UnityEngine
 				}
 			}
 			Input.s_released = false;
+			Input.s_keysDown.Clear();
 			if (s_pendingLoad >= 0)
 			{
 				int index = s_pendingLoad;
@@ -104,6 +108,12 @@ namespace UnityEngine
 			Input.s_mousePosition = new Vector3(x, y, 0);
 			Input.s_released |= Input.s_held && !held;
 			Input.s_held = held;
+		}
+
+		/// <summary>A key pressed; GetKeyDown gives it in the next frame.</summary>
+		public static void PressKey(KeyCode key)
+		{
+			Input.s_keysDown.Add(key);
 		}
 
 		public static void SetAxis(string axisName, float value)
@@ -204,6 +214,7 @@ namespace UnityEngine
 				Destroy(go);
 			}
 			s_objects.Clear();
+			scenesLoaded++;
 			Application.loadedLevel = index;
 			Application.loadedLevelName = s_scenes[index].Key;
 			s_building = true;

@@ -103,12 +103,18 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>What the host last set: mouse, button state and axes.</summary>
+	public enum KeyCode
+	{
+		Escape
+	}
+
+	/// <summary>What the host last set: mouse, button state, keys pressed and axes.</summary>
 	public static class Input
 	{
 		internal static Vector3 s_mousePosition;
 		internal static bool s_held, s_released;
 		internal static Dictionary<string, float> s_axes = new Dictionary<string, float>();
+		internal static List<KeyCode> s_keysDown = new List<KeyCode>();
 
 		public static Vector3 mousePosition
 		{
@@ -123,6 +129,12 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int button)
 		{
 			return button == 0 && s_released;
+		}
+
+		/// <summary>True in the one frame after the key was pressed (Android's back key is Escape).</summary>
+		public static bool GetKeyDown(KeyCode key)
+		{
+			return s_keysDown.Contains(key);
 		}
 
 		public static float GetAxis(string axisName)
