@@ -252,7 +252,7 @@ public class GameLevelManager : MonoBehaviour
 			{
 				float minutes = Mathf.Floor(mi_timer / 60);
 				// Example: 125.4 seconds shows as "2:05".
-				float seconds = mi_timer % 60;
+				float seconds = Mathf.Floor(mi_timer % 60);
 				mtext_timer.text = string.Format("{0:0}:{1:00}", minutes, seconds);
 			}
 			
@@ -298,7 +298,7 @@ public class GameLevelManager : MonoBehaviour
 		    && mi_humanAtk <= mi_curHumanAtk && mi_catAtk <= mi_curCatAtk) 
 		{
 			// Delayed so the last action can play out; each qualifying action after the goals are
-			// met queues another call.
+			// met queues another call, which LevelComplete ignores once the level is complete.
 			Invoke("LevelComplete",2f);			
 		}
 		
@@ -318,9 +318,14 @@ public class GameLevelManager : MonoBehaviour
 	{
 		s_pauseUI.MoveOutGUI();
 		
-		// A fail that already set GameOver wins over a pending completion.
-		if (GamePlayManager.Instance.mGameState != eGAME_STATE.GameOver)
+		// A fail that already set GameOver wins over a pending completion, and a level completes
+		// once.
+		if (GamePlayManager.Instance.mGameState != eGAME_STATE.GameOver && !StaticVariables.sv_levelComplete)
 		{
+			// Pausing is ignored once the level is complete, so a pause still on its way, or the
+			// play area's return from one, is dropped.
+			CancelInvoke("TimeScaleStop");
+			StopAllCoroutines();
 			maudio_win.Play();
 			mgo_playArea.SetActive(false);
 			s_levelWinUI.MoveInGUI();
@@ -379,7 +384,7 @@ public class GameLevelManager : MonoBehaviour
 					if (gameConfigs.RateLevels_ex [j] == i) 
 					{
 						print("Show Rating Popup 1");
-						if (PlayerPrefs.GetString(GameEnums.rateme) != "true") 
+						if (PlayerPrefs.GetString(GameDataSave.pref_NoMoreRate) != "true") 
 						{
 							print("Show Rating Popup 2");
 							Invoke("RateMeNow",2f);
@@ -477,9 +482,8 @@ public class GameLevelManager : MonoBehaviour
 	{
 		print ("ResumeCalled");
 		mgo_task.SetActive(false);
-		// Cancels a pending TimeScaleStop, but also any pending popup, win or fail Invoke on this
-		// object.
-		CancelInvoke();
+		// Cancels a pending TimeScaleStop; a pending popup, win or fail goes on with time.
+		CancelInvoke("TimeScaleStop");
 		TimeScaleStart ();
 		s_pauseUI.MoveOutGUI ();
 		StartCoroutine (PlayAreaShow (1F));
@@ -488,8 +492,8 @@ public class GameLevelManager : MonoBehaviour
 	public void TimeScaleStop ()
 	{
 		print ("taskShow");
-		// Also drops any other pending Invoke on this object while paused.
-		CancelInvoke ();
+		// Drops a second pause still on its way; other pending Invokes wait with time stopped.
+		CancelInvoke ("TimeScaleStop");
 		mgo_task.SetActive(true);
 		Time.timeScale = 0F;
 	}
@@ -561,8 +565,8 @@ public class GameLevelManager : MonoBehaviour
 		
 		PlayerPrefs.SetString (GameDataSave.pref_NoMoreRate, "true");
 		
-		// The rate flag, which hides later rate popups, is only stored when the config gives a
-		// coin reward.
+		// NoMoreRate hides later rate popups; the rate flag, which opens a reward dog, is only
+		// stored when the config gives a coin reward.
 		if (gameConfigs.Rate_Coins > 0) 
 		{
 			PlayerPrefs.SetString (GameEnums.rateme, "true");			

@@ -176,9 +176,6 @@ public class GamePlayManager : MonoBehaviour
 			break;
 		}
 		
-		// Stored before any level-up, so a level-up saves the carried-over value only on the next
-		// call.
-		PlayerPrefs.SetInt(GameDataSave.pref_sCurrentLevelValue,mi_LevelUpValue);
 		// Needs strictly more than the target. Example: target 100, value 150 gives one level, 50
 		// carried, target 200; one gain never grants more than one level.
 		if (mi_LevelUpValue > mi_LevelTargetValue) 
@@ -206,6 +203,8 @@ public class GamePlayManager : MonoBehaviour
 			mtext_levelDisp.text = PlayerPrefs.GetInt(GameDataSave.pref_sCurrentDogLevel).ToString();
 			ChangeProgressBar();
 		}
+		// Stored after any level-up, so the saved value is the carried-over one.
+		PlayerPrefs.SetInt(GameDataSave.pref_sCurrentLevelValue,mi_LevelUpValue);
 		ChangeProgressBar ();
 		
 		
@@ -264,6 +263,8 @@ public class GamePlayManager : MonoBehaviour
 	public void BackToGame()
 	{
 		AdsManager.mee.HideGplus ();
+		// A time stop still on its way would freeze the game again.
+		CancelInvoke ("TimeScaleZero");
 		Time.timeScale = 1;
 		mg_playerControls.SetActive (true);
 		mg_challengeMode.SetActive (false);

@@ -1390,9 +1390,8 @@ public class LevelSelection : MonoBehaviour {
 				}
 			}
 			
-			RemoveScrollHint();
-			
 		}		
+		RemoveScrollHint();
 	}
 	
 	public void RemoveScrollHint()
@@ -1454,17 +1453,6 @@ public class LevelSelection : MonoBehaviour {
 			mb_dog2 = true;
 			mg_dog2Board.SetActive(false);
 		}
-		
-		else if ( PlayerPrefs.GetString(GameEnums.rateme) == "true" )
-        {
-            mb_dog3 = true;
-            mg_dog3Board.SetActive(false);
-        }
-        else if ( PlayerPrefs.GetString(GameEnums.shareme) == "true" )
-        {
-            mb_dog4 = true;
-            mg_dog4Board.SetActive(false);
-        }
 		else
 		{
 			// The dog boards are left as they are here, so a board hidden earlier in the session
@@ -1474,6 +1462,18 @@ public class LevelSelection : MonoBehaviour {
 			mb_dog4 = false;
 			mb_dog5 = false;
 		}
+		
+		// Rating and sharing each open their reward dog whatever the tier.
+		if ( PlayerPrefs.GetString(GameEnums.rateme) == "true" )
+        {
+            mb_dog3 = true;
+            mg_dog3Board.SetActive(false);
+        }
+        if ( PlayerPrefs.GetString(GameEnums.shareme) == "true" )
+        {
+            mb_dog4 = true;
+            mg_dog4Board.SetActive(false);
+        }
 	}
 	
 	public void LevelLockCheck(int _levelNumber)

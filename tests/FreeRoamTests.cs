@@ -27,6 +27,7 @@ public class FreeRoamTests : GameTest
 		Assert.Equal(2, PlayerPrefs.GetInt(GameDataSave.pref_sCurrentDogLevel));
 		Assert.Equal(200, PlayerPrefs.GetInt(GameDataSave.pref_sCurrentLevelUpTargetValue));
 		Assert.Equal(50, GamePlayManager.Instance.mi_LevelUpValue);
+		Assert.Equal(50, PlayerPrefs.GetInt(GameDataSave.pref_sCurrentLevelValue));
 		Assert.Equal(25f, GamePlayManager.Instance.mf_levelExp);
 		Assert.Equal("2", GamePlayManager.Instance.mtext_levelDisp.text);
 		Assert.True(Active("LevelUpEffect(Clone)"));
@@ -90,6 +91,15 @@ public class FreeRoamTests : GameTest
 		Assert.Equal("Challenges", StaticVariables.sv_selectedGameMode);
 		Assert.Equal("SelectionScene", Application.loadedLevelName);
 		Assert.True(Active("ThemePage"));
+	}
+
+	[Fact]
+	public void SayingNoBeforeTheChallengePopupStopsTimeKeepsPlaying()
+	{
+		StartFreeRoam();
+		Run("wait 130.5", "click Btn_ChallengesNo", "wait 2");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.True(Active("PlayerControls"));
 	}
 
 	[Fact]

@@ -52,8 +52,9 @@ public class LevelTests : GameTest
 		Run("click Btn_Pissing", "click Btn_Shitting", "click Btn_Attack", "click Btn_Attack", "wait 3");
 		Assert.False(Active("LevelWinPage"));
 		Assert.False(Active("Cat"));
-		Run("click Btn_Barking", "wait 2.5");
+		Run("click Btn_Barking", "click Btn_Pissing", "wait 2.5");
 		Assert.True(Active("LevelWinPage"));
+		Assert.Single(Printed().Split('\n'), line => line == "LEVEL_COMPLETE");
 		Assert.False(Active("PlayArea"));
 		Assert.True(GameObject.FindGameObjectWithTag("WinSound").GetComponent<AudioSource>().isPlaying);
 		Assert.Equal(2, PlayerPrefs.GetInt(GameDataSave.pref_sCityUnlocked));
@@ -85,7 +86,7 @@ public class LevelTests : GameTest
 	[InlineData("City_Level3", "", null)]
 	public void RateOrSharePopupFollowsConfiguredLevelsUntilDone(string scene, string done, string popup)
 	{
-		PlayerPrefs.SetString(GameEnums.rateme, done);
+		PlayerPrefs.SetString(GameDataSave.pref_NoMoreRate, done);
 		PlayerPrefs.SetString(GameEnums.shareme, done);
 		StartLevel(scene, scene.Substring(0, scene.IndexOf('_')));
 		MeetGoals();
@@ -162,6 +163,26 @@ public class LevelTests : GameTest
 		Assert.False(Active("PausePage"));
 		Run("wait 1.1");
 		Assert.True(Active("PlayArea"));
+	}
+
+	[Theory]
+	[InlineData(0)]
+	[InlineData(1)]
+	public void PausingJustAfterTheLastGoalStillWins(float delay)
+	{
+		StartLevel("City_Level1");
+		MeetGoals();
+		Run("wait " + delay, "click Btn_Pause", "wait 2");
+		if (delay == 0)
+		{
+			Assert.Equal(0f, Time.timeScale);
+			Run("click Btn_Close");
+		}
+		Run("wait 1.5");
+		Assert.True(Active("LevelWinPage"));
+		Assert.False(Active("PlayArea"));
+		Assert.False(Active("ObjectivePanel"));
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Theory]

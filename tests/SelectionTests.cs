@@ -77,7 +77,8 @@ public class SelectionTests : GameTest
 	[InlineData(0, 0, "true", "", "Dog3")]
 	[InlineData(0, 0, "", "true", "Dog4")]
 	[InlineData(2, 2, "", "", "")]
-	public void DogsOpenByProgressTierThenRatingThenSharing(int city, int village, string rated, string shared, string open)
+	[InlineData(3, 0, "true", "true", "Dog2 Dog3 Dog4")]
+	public void DogsOpenByProgressTierAndByRatingAndSharing(int city, int village, string rated, string shared, string open)
 	{
 		PlayerPrefs.SetInt(GameDataSave.pref_sCityUnlocked, city);
 		PlayerPrefs.SetInt(GameDataSave.pref_sVillageUnlocked, village);

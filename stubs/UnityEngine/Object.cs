@@ -247,6 +247,11 @@ namespace UnityEngine
 			m_invokes.Clear();
 		}
 
+		public void CancelInvoke(string methodName)
+		{
+			m_invokes.RemoveAll(call => call.Value == methodName);
+		}
+
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			Coroutine c = new Coroutine(routine);
@@ -260,6 +265,11 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(string methodName)
 		{
 			return StartCoroutine((IEnumerator)Host.Call(this, methodName));
+		}
+
+		public void StopAllCoroutines()
+		{
+			m_routines.Clear();
 		}
 
 		public static void print(object message)
