@@ -154,19 +154,15 @@ public class GameLevelManager : MonoBehaviour
 		
 		if (StaticVariables.sv_selectedTheme == "City"){
 			Debug.Log("City_Theme");
-			string levelOne;
 			// Level number is taken from the scene name after its first 10 characters; a shorter
 			// name or a non-numeric tail throws here.
-			levelOne = _levelName.Substring(10);
-			StaticVariables.sv_currentLevel = int.Parse(levelOne);	
+			StaticVariables.sv_currentLevel = int.Parse(_levelName.Substring(10));	
 		
 		}else if(StaticVariables.sv_selectedTheme == "Village"){
 		
 		Debug.Log ("Village_Theme");
-			string levelInt;
 			// Village scene names carry a 13-character prefix before the level number.
-			levelInt = _levelName.Substring(13);
-			StaticVariables.sv_currentLevel = int.Parse(levelInt);
+			StaticVariables.sv_currentLevel = int.Parse(_levelName.Substring(13));
 		}
 		
 		
@@ -515,7 +511,7 @@ public class GameLevelManager : MonoBehaviour
 	}
 	void shareclose()
 	{
-		iTween.FadeTo(GameObject.Find("Btn_Shareclose").gameObject, iTween.Hash("alpha", (int)1, "time", .5));
+		iTween.FadeTo(GameObject.Find("Btn_Shareclose").gameObject, iTween.Hash("alpha", 1, "time", .5));
 	}
 	
 	public void ShareNow()
@@ -552,7 +548,7 @@ public class GameLevelManager : MonoBehaviour
 
 	void rateclose()
 	{
-		iTween.FadeTo(GameObject.Find("Btn_Rateclose").gameObject, iTween.Hash("alpha", (int)1, "time", .5));
+		iTween.FadeTo(GameObject.Find("Btn_Rateclose").gameObject, iTween.Hash("alpha", 1, "time", .5));
 	}
 	
 	

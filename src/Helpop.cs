@@ -75,7 +75,7 @@ public class Helpop : MonoBehaviour {
 			mg_introPanel.SetActive(false);
 		}
 		// IgnoreTimeScale is needed because time scale is already zero here.
-		iTween.FadeTo(mg_objective.gameObject, iTween.Hash("a", (int)1, "time", (int)0, "delay", (int)0, "OnComplete", "BeginGame","OnCompleteTarget", gameObject, "IgnoreTimeScale",true));
+		iTween.FadeTo(mg_objective.gameObject, iTween.Hash("a", 1, "time", 0, "delay", 0, "OnComplete", "BeginGame","OnCompleteTarget", gameObject, "IgnoreTimeScale",true));
 		 
 		
 	}
