@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Routes clicked GUI object names to actions. Names must match exactly, because the string switch
@@ -8,9 +7,6 @@ using System.Collections.Generic;
 /// </summary>
 public class ClickEventManager : MonoBehaviour 
 {
-    //Common
-    private static Dictionary<string, int> ct;
-
     public static void CheckGUIClick(string clickedGUI)
     {
         // A null name is ignored.
