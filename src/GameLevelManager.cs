@@ -372,12 +372,12 @@ public class GameLevelManager : MonoBehaviour
 				print ("LEVEL_COMPLETE");
 
 				// Equals sv_currentLevel, the level just won.
-				int i = StaticVariables.sv_nextLevel - 1;
-				print("Show Rating Popup::::::::::::::::" + i);
+				int levelWon = StaticVariables.sv_nextLevel - 1;
+				print("Show Rating Popup::::::::::::::::" + levelWon);
 				for(int j = 0; j< gameConfigs.RateLevels_ex.Count; j++)
 				{
 					print(gameConfigs.RateLevels_ex[j]);
-					if (gameConfigs.RateLevels_ex [j] == i) 
+					if (gameConfigs.RateLevels_ex [j] == levelWon) 
 					{
 						print("Show Rating Popup 1");
 						if (PlayerPrefs.GetString(GameDataSave.pref_NoMoreRate) != "true") 
@@ -391,7 +391,7 @@ public class GameLevelManager : MonoBehaviour
 				for(int j = 0; j< gameConfigs.ShareLevels_ex.Count; j++)
 				{
 					print(gameConfigs.ShareLevels_ex[j]);
-					if (gameConfigs.ShareLevels_ex [j] == i) 
+					if (gameConfigs.ShareLevels_ex [j] == levelWon) 
 					{
 						if(PlayerPrefs.GetString(GameEnums.shareme) != "true")
 						{

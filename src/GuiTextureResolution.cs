@@ -11,12 +11,12 @@ public class GuiTextureResolution : MonoBehaviour
 		mgui_btn = gameObject.GetComponent<GUITexture>();
 		GuiTextureSizer(mgui_btn);
 	}
-	void GuiTextureSizer(GUITexture GUITextureName)
+	void GuiTextureSizer(GUITexture guiTexture)
 	{
 		// Scales from a 1280x800 design, e.g. a 128 px wide texture takes a tenth of the screen
 		// width.
-		GUITextureName.pixelInset = new Rect(0, 0,
-		                                     Screen.width * (GUITextureName.texture.width / GUIPageWidth),
-		                                     Screen.height * (GUITextureName.texture.height / GUIPageHeight));
+		guiTexture.pixelInset = new Rect(0, 0,
+		                                 Screen.width * (guiTexture.texture.width / GUIPageWidth),
+		                                 Screen.height * (guiTexture.texture.height / GUIPageHeight));
 	}
 }

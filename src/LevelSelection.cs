@@ -164,12 +164,12 @@ public class LevelSelection : MonoBehaviour {
         }
 
 		RaycastHit mrch_info;
-		Ray mray_enemy = Camera.main.ScreenPointToRay(Input.mousePosition);
+		Ray mray_touch = Camera.main.ScreenPointToRay(Input.mousePosition);
 		
 		// Picking a dog only happens on mouse-button release with a hit within 200 units. Dog1 has
 		// no unlock flag and can always be picked. Dogs 2 to 5 also need their flag from
 		// DogUnlockedCheck, so tapping a locked dog does nothing.
-		if (Input.GetMouseButtonUp(0) && Physics.Raycast(mray_enemy, out mrch_info, 200))
+		if (Input.GetMouseButtonUp(0) && Physics.Raycast(mray_touch, out mrch_info, 200))
 		{
 			if (mrch_info.transform.tag == "Dog1")
             {
